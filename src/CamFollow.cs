@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class CamFollow : MonoBehaviour {
+	public GameObject playerob;
+	public int xpos;
+	private Vector3 pos;
+	// Use this for initialization
+	void Start () {
+		pos=new Vector3(0,0,0);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void FixedUpdate () {
+		// Follows the player's x only, offset by xpos, while y and z stay zero.
+		pos.x=playerob.transform.position.x+xpos;
+		transform.position=pos;
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Cam_Player : MonoBehaviour {
+	public Transform playerob;
+	float cha;
+	Vector3 thisvec3;
+	// Use this for initialization
+	void Start () {
+	cha=playerob.position.y-transform.position.y;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Pins y to a fixed height every frame and leaves x and z untouched.
+		thisvec3=new Vector3(transform.position.x,2.672876f,transform.position.z);
+		transform.position=thisvec3;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Hide_Banner : MonoBehaviour {
+	void Start () {
+		
+		AdMobAndroid.hideBanner(true);
+	}
+
+}

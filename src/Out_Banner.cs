@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Out_Banner : MonoBehaviour {
+	void Start () {
+
+		AdMobAndroid.hideBanner(false);
+	}
+
+}
