@@ -21,6 +21,7 @@ public class Enemy_Script : MonoBehaviour {
 			Instantiate(dieob,transform.position,transform.rotation);
 			Instantiate(OB_GOLD,transform.position,transform.rotation);
 			Game.KillMon++;
+			Sound_Manager.instance.SFX_MONDIE();
 			die=true;
 			Destroy(gameObject);
 		}

@@ -5,7 +5,7 @@ public class Sound_Manager : MonoBehaviour {
 	public AudioClip SFX_ZOMDIE;
 	// Use this for initialization
 	void Start () {
-	
+		instance=this;
 	}
 	
 	// Update is called once per frame
