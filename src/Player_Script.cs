@@ -327,6 +327,7 @@ public class Player_Script : MonoBehaviour {
 		 {
 			 playerob[i].renderer.material.color = Color.white;
 		 }
+	 yield return new WaitForSeconds(0.2f);
 		 yield return new WaitForSeconds(0.5f);
 		 Invincibility = false;
 	 }

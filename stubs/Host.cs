@@ -94,6 +94,8 @@ namespace UnityEngine
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
+		public static IReadOnlyList<GameObject> Scene { get { return scene; } }
+
 		// An empty scene, as at the start of the game; saved preferences stay.
 		public static void NewScene()
 		{

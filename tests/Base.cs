@@ -26,6 +26,8 @@ public abstract class Base
 
 	protected static bool Exists(string name) { return GameObject.Find(name) != null; }
 
+	protected static int Count(string name) { return Host.Scene.Count(g => g.name == name); }
+
 	// Data_First's seeding, as the first launch leaves the save.
 	protected static void Seed()
 	{

@@ -159,4 +159,208 @@ public class RunTests : Base
 		Frames(1);
 		Assert.False(Exists("Enemy(Clone)"));
 	}
+
+	[Fact]
+	public void Boss_approaches_stops_fires_beams_bobs_and_its_death_clears_the_stage()
+	{
+		Scenes.Run run = Run(1);
+		Enemy_Boss boss = Add<Enemy_Boss>("Boss");
+		boss.transform.position = new Vector3(run.player.transform.position.x + 30, 0, 0);
+		boss.HP = 20;
+		boss.MOVE_SPEED = 1;
+		boss.MOVE_SPEED_UPDOWN = 0.1f;
+		boss.ATTACK_INTERVAL = 1;
+		boss.stop_x_pos = 20;
+		boss.stop_y_pos_up = 1;
+		boss.BIM_POS = boss.gameObject;
+		boss.BIM_OB = Host.Prefab("Beam");
+		boss.BIM_OB.AddComponent<Rigidbody>();
+		Bim_Enemyy beam = boss.BIM_OB.AddComponent<Bim_Enemyy>();
+		beam.speed = 500;
+		beam.destime = 3;
+		boss.dieob = Host.Prefab("Debris");
+		boss.dieob.AddComponent<Rigidbody>();
+		boss.dieob.AddComponent<Die_Force>();
+		Frames(10);
+		Assert.Equal(1, boss.phase);
+		Assert.InRange(boss.transform.position.x - run.player.transform.position.x, 19, 21);
+		float top = 0;
+		for (int frame = 0; frame < 60; frame++, Frames(1))
+			top = System.Math.Max(top, boss.transform.position.y);
+		Assert.True(top >= 1);
+		Assert.InRange(boss.transform.position.x - run.player.transform.position.x, 19, 21);
+		Assert.True(GameObject.Find("Beam(Clone)").GetComponent<Rigidbody>().velocity.x < 0);
+		Send(boss, "Damaged", 20);
+		Frames(1);
+		Assert.Equal(8, Game.game_state);
+		Assert.False(Exists("Boss"));
+		Assert.InRange(GameObject.Find("Debris(Clone)").GetComponent<Rigidbody>().velocity.x, 0, 6 * 0.02f);
+	}
+
+	static T Add<T>(string name) where T : Component, new()
+	{
+		return Scenes.Add<T>(name);
+	}
+
+	[Fact]
+	public void Pickups_give_gold_hp_and_the_gem_its_gold()
+	{
+		Scenes.Run run = Run();
+		GameObject player = run.player.gameObject;
+		Host.Contact(player, Spawn("Coin", "Gold"));
+		Host.Contact(player, Spawn("Medkit", "Heart"));
+		Gem_Ob gem = Spawn("Gem", "Gem").AddComponent<Gem_Ob>();
+		gem.gold = 5;
+		float hp = Game.hp;
+		Host.Contact(player, gem.gameObject);
+		Assert.Equal(6, Game.gold);
+		Assert.Equal(hp + 5, Game.hp);
+		Frames(1);
+		Assert.False(Exists("Coin(Clone)") || Exists("Medkit(Clone)") || Exists("Gem(Clone)"));
+		Assert.Equal(new[] { "coin", "heart", "coin" }, run.player.audio.played.Select(c => c.name));
+	}
+
+	[Theory]
+	[InlineData(0, 1, 25)]
+	[InlineData(6, 1, 37)]
+	[InlineData(8, 2, 25)]
+	public void Skin_6_heals_more_and_skin_8_picks_up_double_gold(int skin, int gold, int heal)
+	{
+		Scenes.Run run = Run();
+		PlayerPrefs.SetInt("skin", skin);
+		float hp = Game.hp;
+		Host.Contact(run.player.gameObject, Spawn("Gold", "Gold"));
+		Host.Contact(run.player.gameObject, Spawn("Heart", "Heart"));
+		Assert.Equal(gold, Game.gold);
+		Assert.Equal(hp + heal, Game.hp, 3);
+	}
+
+	[Fact]
+	public void A_hit_costs_30_hp_then_1_7_seconds_of_invincibility()
+	{
+		Scenes.Run run = Run();
+		GameObject player = run.player.gameObject, rock = Spawn("Rock", "Obstacle");
+		rock.AddComponent<Obstacle>().coll = rock.AddComponent<MeshCollider>();
+		rock.GetComponent<Obstacle>().coll2 = rock.GetComponent<SphereCollider>();
+		float hp = Game.hp;
+		Host.Contact(player, rock);
+		Assert.Equal(hp - 30, Game.hp);
+		Assert.False(rock.GetComponent<MeshCollider>().enabled || rock.GetComponent<SphereCollider>().enabled);
+		Assert.True(run.player.redimg.activeSelf);
+		Assert.Equal(Color.red, run.player.playerob[5].renderer.material.color);
+		Assert.Contains("shake", run.player.camani.triggers);
+		Frames(80);
+		Host.Contact(player, Spawn("Zombie", "Enemy"));
+		Assert.Equal(hp - 31.6f, Game.hp, 1);
+		Assert.False(run.player.redimg.activeSelf);
+		Frames(10);
+		Host.Contact(player, Spawn("Beam", "Enemy_Bim"));
+		Assert.Equal(hp - 61.8f, Game.hp, 1);
+	}
+
+	[Fact]
+	public void Clearing_stage_3_opens_stage_4_and_pays_once()
+	{
+		PlayGameServices.signedIn = true;
+		Scenes.Run run = Run(1, 3);
+		Game.gold = 10;
+		Host.Contact(run.player.gameObject, Spawn("Clearbox", "Clearbox"));
+		Frames(100);
+		Assert.True(run.game.UI_CLEAR.activeSelf);
+		Assert.Equal(new[] { "clear" }, run.game.playerani.triggers);
+		Assert.Equal(10, Wallet("gold"));
+		Assert.Equal(10, PlayerPrefs.GetInt("Data_Maxgold"));
+		Assert.Equal(new[] { 0, 4 }, PlayerPrefsPro.GetBoolArray("STAGE_CLEAR").Select((open, i) => open ? i : -1).Where(i => i >= 0));
+		Assert.Equal(4, PlayGameServices.scores["LEADERBOARD_STAGE_ID"]);
+	}
+
+	[Theory]
+	[InlineData("btn_restart", "loading")]
+	[InlineData("btn_exit", "robby")]
+	[InlineData("btn_restart_stage", "loading_tostagegame")]
+	[InlineData("btn_exit_stage", "stagemode")]
+	public void Pause_stops_time_and_resume_restart_and_exit_start_it_again(string button, string level)
+	{
+		Scenes.Run run = Run();
+		Send(run.game, "btn_pause");
+		Frames(1);
+		Assert.True(Time.timeScale == 0 && Game.game_state == 1 && run.game.UI_PAUSE.activeSelf);
+		Send(run.game, "btn_resume");
+		Assert.True(Time.timeScale == 1 && Game.game_state == 0);
+		Send(run.game, "btn_pause");
+		Send(run.game, button);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(level, Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void Map_segment_leaps_ahead_with_its_theme_and_an_obstacle_set_while_hearts_are_laid_and_removed()
+	{
+		Scenes.Run run = Run();
+		Assert.Equal(3, Count("Heart(Clone)"));
+		while (run.player.transform.position.x < 101)
+			Frames(1);
+		Assert.Equal(200, run.segment.transform.position.x);
+		Assert.True(run.segment.Mapob[0].activeSelf && !run.segment.Mapob[1].activeSelf);
+		Assert.True(Exists("set1a(Clone)") || Exists("set1b(Clone)"));
+		Assert.Equal(1, MapManager.mapnum);
+		Assert.Equal(0, Count("Heart(Clone)"));
+	}
+
+	[Theory]
+	[InlineData(12, 0)]
+	[InlineData(13, 1)]
+	[InlineData(39, 1)]
+	[InlineData(40, 2)]
+	public void Map_theme_follows_the_segment_count(int count, int theme)
+	{
+		Scenes.Run run = Run();
+		MapManager.mapnum = count;
+		run.player.transform.position = new Vector3(80, 0, 0);
+		Frames(1);
+		Assert.True(run.segment.Mapob[theme].activeSelf);
+		Assert.Equal(1, run.segment.Mapob.Count(m => m.activeSelf));
+		Assert.True(Exists("set" + (theme + 1) + "a(Clone)") || Exists("set" + (theme + 1) + "b(Clone)"));
+	}
+
+	[Fact]
+	public void Stage_mode_takes_the_stage_theme_and_object_from_Stage_Manager()
+	{
+		Seed();
+		PlayerPrefs.SetInt("Mode", 1);
+		PlayerPrefs.SetInt("Stage", 15);
+		Stage_Manager stages = Add<Stage_Manager>("Stage_Manager");
+		stages.Stage_ob = Enumerable.Range(0, 30).Select(i => Host.Prefab("stage" + i)).ToArray();
+		Scenes.Run run = Scenes.RunScene();
+		Frames(1);
+		Assert.True(Exists("stage15(Clone)"));
+		Assert.True(run.segment.Mapob[1].activeSelf && !run.segment.Mapob[0].activeSelf);
+	}
+
+	[Fact]
+	public void Cameras_follow_the_player_as_their_code_says()
+	{
+		Scenes.Run run = Run();
+		Transform player = run.player.transform;
+		CamFollow follow = Add<CamFollow>("CamFollow");
+		follow.playerob = player.gameObject;
+		follow.xpos = 5;
+		Cam_Follow lerp = Add<Cam_Follow>("Cam_Follow");
+		lerp.TargetPos = player.gameObject;
+		lerp.transform.position = new Vector3(0, 4, 0);
+		Cam_Player pinned = Add<Cam_Player>("Cam_Player");
+		pinned.playerob = player;
+		SmoothFollow2 smooth = Add<SmoothFollow2>("SmoothFollow2");
+		smooth.target = player;
+		Game.game_state = 4;
+		Frames(1);
+		float x = player.position.x;
+		Assert.Equal(x + 5, follow.transform.position.x, 3);
+		Assert.Equal(x / 2, lerp.transform.position.x, 1);
+		Assert.Equal(4, lerp.transform.position.y);
+		Assert.Equal(2.672876f, pinned.transform.position.y);
+		Assert.Equal(x + 7.15f, smooth.transform.position.x, 3);
+		Assert.Equal(-10, smooth.transform.position.z, 3);
+		Assert.True(smooth.transform.rotation.w != 1);
+	}
 }
