@@ -172,4 +172,262 @@ public class ScreenTests : Base
 		Send(select, "tomode");
 		Assert.Equal("runmode", Application.loadedLevelName);
 	}
+
+	static Script_Skin Skins(int gold, int gems = 0)
+	{
+		Seed();
+		EncryptedPlayerPrefs.SetInt("gold", gold);
+		EncryptedPlayerPrefs.SetInt("gem", gems);
+		Script_Skin skins = Scene<Script_Skin>();
+		skins.maxskin = 10;
+		Frames(1);
+		return skins;
+	}
+
+	[Fact]
+	public void Skin_bought_with_gold_is_kept_with_its_hp_on_leaving()
+	{
+		Script_Skin skins = Skins(1500);
+		Send(skins, "btn_right");
+		Frames(1);
+		Send(skins, "btn_buy");
+		Assert.Equal(500, Wallet("gold"));
+		Assert.True(PlayerPrefsPro.GetBoolArray("skin_have")[1]);
+		Assert.Equal(skins.MAT_skin[1], skins.playerob[5].renderer.material);
+		Send(skins, "torobby");
+		Assert.Equal(new[] { 1, 105 }, new[] { "skin", "HP" }.Select(PlayerPrefs.GetInt));
+		Assert.Equal("loading_torobby", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void Leaving_on_an_unowned_skin_falls_back_to_the_equipped_one()
+	{
+		Script_Skin skins = Skins(0);
+		Send(skins, "btn_left");
+		Assert.Equal("Click_error", LastSound(skins));
+		Send(skins, "btn_right");
+		Frames(1);
+		Assert.True(skins.lock_ob.activeSelf && skins.btn_buy_ob.activeSelf);
+		Send(skins, "torobby");
+		Assert.Equal("Click_error", LastSound(skins));
+		Assert.Equal(skins.MAT_skin[0], skins.playerob[0].renderer.material);
+		Assert.Equal("", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void Skins_from_6_cost_gems_and_too_little_money_is_refused()
+	{
+		Script_Skin skins = Skins(999999, 29);
+		for (int i = 0; i < 6; i++)
+			Send(skins, "btn_right");
+		Frames(1);
+		Assert.True(skins.sprite_gem.activeSelf && !skins.sprite_gold.activeSelf);
+		Send(skins, "btn_buy");
+		Assert.False(PlayerPrefsPro.GetBoolArray("skin_have")[6]);
+		EncryptedPlayerPrefs.SetInt("gem", 30);
+		Send(skins, "btn_buy");
+		Assert.True(PlayerPrefsPro.GetBoolArray("skin_have")[6]);
+		Assert.Equal(0, Wallet("gem"));
+		Assert.Equal(999999, Wallet("gold"));
+	}
+
+	[Fact]
+	public void Skin_upgrades_cost_gold_and_stop_at_30()
+	{
+		Script_Skin skins = Skins(250);
+		Send(skins, "btn_upgrade");
+		Frames(1);
+		Assert.Equal("(+2)", skins.label_plus.text);
+		Send(skins, "btn_upgrade");
+		Assert.Equal("Click_error", LastSound(skins));
+		Assert.Equal(150, Wallet("gold"));
+		PlayerPrefsPro.SetIntArray("skin_lv", Enumerable.Repeat(30, 10).ToArray());
+		Frames(1);
+		Assert.False(skins.btn_upgrade_ob.activeSelf);
+	}
+
+	[Fact]
+	public void SetSkin_and_Ability_Script_show_the_equipped_skin()
+	{
+		PlayerPrefs.SetInt("skin", 3);
+		PlayerPrefs.SetInt("HP", 120);
+		SetSkin look = Scene<SetSkin>();
+		Ability_Script ability = Scene<Ability_Script>();
+		Frames(1);
+		Assert.Equal(look.MAT_skin[3], look.playerob[5].renderer.material);
+		Assert.Equal(new[] { 3 }, Enumerable.Range(0, 10).Where(i => ability.Magob[i].activeSelf));
+		Assert.Equal(new[] { 300, 288 }, new[] { ability.HPBAR1.width, ability.HPBAR2.width });
+	}
+
+	static Script_Weapon Weapons(int gold, int gems = 0)
+	{
+		Seed();
+		EncryptedPlayerPrefs.SetInt("gold", gold);
+		EncryptedPlayerPrefs.SetInt("gem", gems);
+		Script_Weapon weapons = Scene<Script_Weapon>(7);
+		weapons.maxgun = 7;
+		Frames(1);
+		return weapons;
+	}
+
+	[Fact]
+	public void Weapon_bought_with_gold_is_kept_on_leaving_and_an_unowned_one_refused()
+	{
+		Script_Weapon weapons = Weapons(1500);
+		Send(weapons, "btnright");
+		Frames(1);
+		Send(weapons, "torobby");
+		Assert.Equal("click_error", LastSound(weapons));
+		Assert.True(weapons.gunob[0].activeSelf && !weapons.gunob[1].activeSelf);
+		Send(weapons, "btnright");
+		Frames(1);
+		Send(weapons, "tobuy");
+		Frames(1);
+		Assert.Equal(0, Wallet("gold"));
+		Send(weapons, "torobby");
+		Assert.Equal(new[] { 1, 10 }, new[] { "gun", "AT_dam" }.Select(PlayerPrefs.GetInt));
+		Assert.Equal(0.2f, PlayerPrefs.GetFloat("AT_speed"));
+		Assert.Equal("loading_torobby", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void Bazooka_costs_gems_and_weapon_upgrades_stop_at_10()
+	{
+		Script_Weapon weapons = Weapons(200, 49);
+		for (int i = 0; i < 7; i++)
+			Send(weapons, "btnright");
+		Frames(1);
+		Assert.True(weapons.img_gem.activeSelf);
+		Send(weapons, "tobuy");
+		Assert.Equal("click_error", LastSound(weapons));
+		EncryptedPlayerPrefs.SetInt("gem", 50);
+		Send(weapons, "tobuy");
+		Assert.Equal(new[] { 0, 200 }, new[] { "gem", "gold" }.Select(Wallet));
+		for (int i = 0; i < 6; i++)
+			Send(weapons, "btnleft");
+		Frames(1);
+		Send(weapons, "toupgrade");
+		Assert.Equal(2, PlayerPrefsPro.GetIntArray("weapon_lv")[0]);
+		PlayerPrefsPro.SetIntArray("weapon_lv", Enumerable.Repeat(10, 7).ToArray());
+		Frames(1);
+		Assert.False(weapons.BTN_UPGRADE.activeSelf);
+	}
+
+	[Fact]
+	public void SetWeapon_shows_the_equipped_gun()
+	{
+		PlayerPrefs.SetInt("gun", 4);
+		SetWeapon weapon = Scene<SetWeapon>(7);
+		weapon.maxgun = 7;
+		Frames(1);
+		Assert.Equal(new[] { 4 }, Enumerable.Range(0, 7).Where(i => weapon.gunob[i].activeSelf));
+	}
+
+	[Fact]
+	public void Gem_shop_tabs_switch_and_free_gems_loads_its_level()
+	{
+		Script_Shop shop = Scene<Script_Shop>();
+		Frames(1);
+		Assert.True(shop.goldob.activeSelf && !shop.gemobob.activeSelf && shop.sp_gold.spriteName == "R2");
+		Send(shop, "togem");
+		Frames(1);
+		Assert.True(shop.gemobob.activeSelf && !shop.goldob.activeSelf && shop.sp_gem.spriteName == "R2");
+		Send(shop, "tofreegems");
+		Assert.Equal("freegem", Application.loadedLevelName);
+		Send(shop, "torobby");
+		Assert.Equal("robby", Application.loadedLevelName);
+	}
+
+	[Theory]
+	[InlineData(0, 0, 10, 2000)]
+	[InlineData(1, 1, 50, 20000)]
+	[InlineData(1, 0, 50, 10000)]
+	[InlineData(3, 0, 200, 40000)]
+	public void Gems_trade_for_gold_and_too_few_gems_are_refused(int pack, int eventBuy, int gems, int gold)
+	{
+		PlayerPrefs.SetInt("event_buy", eventBuy);
+		EncryptedPlayerPrefs.SetInt("gem", gems);
+		shop_script shop = Scene<shop_script>();
+		Frames(1);
+		Click(shop, "trans_gem", pack);
+		Assert.Equal(new[] { 0, gold }, new[] { "gem", "gold" }.Select(Wallet));
+		Click(shop, "trans_gem", pack);
+		Assert.Equal("click_error", LastSound(shop));
+		Assert.Equal(gold, Wallet("gold"));
+	}
+
+	static shop_script GemShop()
+	{
+		shop_script shop = Scene<shop_script>();
+		shop.gameObject.AddComponent<Buyob>();
+		Frames(1);
+		return shop;
+	}
+
+	[Fact]
+	public void A_gem_pack_left_unpaid_changes_nothing()
+	{
+		shop_script shop = GemShop();
+		Click(shop, "purchase_inapp", 1);
+		Assert.Equal(0, Wallet("gem"));
+		Assert.Equal("", PlayerPrefs.GetString("BUY"));
+	}
+
+	[Fact]
+	public void A_paid_gem_pack_credits_its_gems_once_and_lets_the_splash_through()
+	{
+		GoogleIAB.paying = true;
+		PlayerPrefs.SetInt("event_buy", 2);
+		GemShop();
+		Click(GemShop(), "purchase_inapp", 1);
+		Assert.Equal(100, Wallet("gem"));
+		PlayerPrefs.SetInt("event_buy", 0);
+		Click(GemShop(), "purchase_inapp", 0);
+		Assert.Equal(110, Wallet("gem"));
+		Scenes.Splash();
+		Frames(101);
+		Assert.Equal("robby", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void Stats_panels_switch_and_show_the_four_stats()
+	{
+		PlayerPrefs.SetInt("Data_Rundistance", 1234);
+		Mode_Information stats = Scene<Mode_Information>();
+		Frames(1);
+		Assert.True(stats.UI_NORMAL.activeSelf && !stats.UI_INFORMATION.activeSelf);
+		Send(stats, "toinformation");
+		Frames(1);
+		Assert.True(stats.UI_INFORMATION.activeSelf && !stats.UI_NORMAL.activeSelf);
+		Assert.Equal(new[] { "0", "1234", "0", "0" }, new[] { stats.R1, stats.R2, stats.R3, stats.R4 }.Select(l => l.text));
+		Send(stats, "toachi");
+		Frames(1);
+		Assert.True(stats.UI_ACHI.activeSelf && !stats.UI_INFORMATION.activeSelf);
+		Send(stats, "toxbtn");
+		Frames(1);
+		Assert.True(stats.UI_NORMAL.activeSelf);
+	}
+
+	[Fact]
+	public void Achievements_show_each_stat_against_its_goals()
+	{
+		PlayerPrefs.SetInt("score", 730);
+		PlayerPrefs.SetInt("Data_Maxgold", 9);
+		Achievement_Script achievements = Scene<Achievement_Script>(20);
+		Frames(2);
+		Assert.Equal("(730/1000)", achievements.NUM_LABEL[1].text);
+		Assert.Equal("(0/15)", achievements.NUM_LABEL[10].text);
+		Assert.Equal("(9/500000)", achievements.NUM_LABEL[19].text);
+	}
+
+	[Fact]
+	public void Wallet_labels_show_gold_gems_and_the_best_score()
+	{
+		Scenes.Lobby();
+		EncryptedPlayerPrefs.SetInt("gold", 42);
+		EncryptedPlayerPrefs.SetInt("gem", 7);
+		PlayerPrefs.SetInt("score", 1300);
+		Frames(1);
+		Assert.Equal(new[] { "42", "7", "Score\n1300" }, new[] { "gold", "gem", "score" }.Select(n => GameObject.Find(n).GetComponent<UILabel>().text));
+	}
 }
