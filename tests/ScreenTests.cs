@@ -430,4 +430,103 @@ public class ScreenTests : Base
 		Frames(1);
 		Assert.Equal(new[] { "42", "7", "Score\n1300" }, new[] { "gold", "gem", "score" }.Select(n => GameObject.Find(n).GetComponent<UILabel>().text));
 	}
+
+	[Theory]
+	[InlineData(0)]
+	[InlineData(1)]
+	[InlineData(2)]
+	public void Event_banners_follow_event_and_event_buy(int value)
+	{
+		PlayerPrefs.SetInt("event", value);
+		PlayerPrefs.SetInt("event_buy", value);
+		PlayerPrefs.SetInt("Mode", 1);
+		Event_Game game = Scene<Event_Game>();
+		Event_Mode mode = Scene<Event_Mode>();
+		Event_Robby lobby = Scene<Event_Robby>();
+		Event_Shop shop = Scene<Event_Shop>();
+		game.Event_Gold_CLEAR.SetActive(false);
+		Frames(1);
+		Assert.Equal(value == 1, game.Event_Gold.activeSelf && game.Event_Gold_CLEAR.activeSelf && mode.Event_Gold2x.activeSelf);
+		Assert.Equal(value > 0, lobby.Event_Shop.activeSelf && lobby.Event_Game.activeSelf);
+		Assert.Equal(new[] { value == 1, value == 2 }, new[] { shop.Event_Gold.activeSelf, shop.Event_Gem.activeSelf });
+		Game.gold = 8;
+		Game.game_state = 9;
+		Frames(1);
+		Assert.Equal(new[] { "Event  +8", "8" }, new[] { game.Label_Gold.text, game.Label_Gold_Clear.text });
+	}
+
+	[Theory]
+	[InlineData(0, 100, true)]
+	[InlineData(1, 100, false)]
+	[InlineData(0, -1, false)]
+	public void Ads_show_unless_removed_and_the_interstitial_by_its_chance(int removed, int chance, bool shown)
+	{
+		PlayerPrefs.SetInt("ad", removed);
+		Add<Admob_Main>();
+		Add<TestAD>().persent = chance;
+		Frames(2);
+		Assert.Equal(shown, AdMobAndroid.bannerCreated && AdMobAndroid.interstitialShown);
+		Add<Hide_Banner>();
+		Frames(1);
+		Assert.True(AdMobAndroid.bannerHidden);
+		Add<Out_Banner>();
+		Frames(1);
+		Assert.False(AdMobAndroid.bannerHidden);
+	}
+
+	[Fact]
+	public void Leaderboards_show_when_signed_in_else_sign_in()
+	{
+		WORLDSCORE scores = Add<WORLDSCORE>();
+		Frames(1);
+		Send(scores, "worldscore");
+		Assert.True(PlayGameServices.signedIn && !PlayGameServices.leaderboardsShown);
+		Send(scores, "worldscore");
+		Assert.True(PlayGameServices.leaderboardsShown);
+	}
+
+	[Fact]
+	public void Music_mutes_while_bgm_is_1_and_lives_across_levels_and_FPS60_sets_60()
+	{
+		bgm music = Scene<bgm>();
+		Add<FPS60>();
+		PlayerPrefs.SetInt("bgm", 1);
+		Frames(1);
+		Assert.True(music.thisaudio.mute);
+		Assert.Equal(60, Application.targetFrameRate);
+		Application.LoadLevel("robby");
+		PlayerPrefs.SetInt("bgm", 0);
+		Frames(2);
+		Assert.False(music.thisaudio.mute);
+		Assert.True(Exists("bgm"));
+	}
+
+	[Fact]
+	public void Debug_button_fills_the_wallet_and_marks_this_device()
+	{
+		Add<TEST_GOLDGEM>();
+		Frames(1);
+		Host.Tap("addgold,gem");
+		Frames(1);
+		Assert.Equal(new[] { 999999, 999999 }, new[] { "gold", "gem" }.Select(Wallet));
+		Assert.Equal(SystemInfo.deviceUniqueIdentifier, PlayerPrefs.GetString("BUY"));
+	}
+
+	[Fact]
+	public void Button_message_sends_its_number_on_its_trigger_to_the_target_and_its_children()
+	{
+		EncryptedPlayerPrefs.SetInt("gem", 20);
+		shop_script parent = Scene<shop_script>(), child = Scene<shop_script>();
+		child.transform.parent = parent.transform;
+		UIButtonMessageInt button = Add<UIButtonMessageInt>();
+		button.target = parent.gameObject;
+		button.functionName = "trans_gem";
+		button.includeChildren = true;
+		button.trigger = UIButtonMessageInt.Trigger.OnPress;
+		Frames(1);
+		Send(button, "OnClick");
+		Assert.Equal(20, Wallet("gem"));
+		Send(button, "OnPress", true);
+		Assert.Equal(new[] { 0, 4000 }, new[] { "gem", "gold" }.Select(Wallet));
+	}
 }
