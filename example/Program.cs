@@ -32,7 +32,7 @@ for (int frame = 0; Game.game_state != 9; frame++)
 	if (frame == 300)
 		Host.Contact(run.player.gameObject, (GameObject)UnityEngine.Object.Instantiate(gold));
 	if (frame == 400)
-		Host.Contact(run.player.gameObject, (GameObject)UnityEngine.Object.Instantiate(run.segment.Mapob[0].activeSelf ? run.obstacles.obset1[0] : run.obstacles.obset2[0]));
+		Host.Contact(run.player.gameObject, (GameObject)UnityEngine.Object.Instantiate(run.obstacles.obset1[0]));
 	Host.Step(0.02f);
 }
 Host.Step(0.02f);

@@ -129,7 +129,9 @@ public static class Scenes
 
 		Add<MapManager>();
 		Add<FPS60>();
-		Add<Sound_Manager>().gameObject.AddComponent<AudioSource>();
+		Sound_Manager sounds = Add<Sound_Manager>();
+		sounds.gameObject.AddComponent<AudioSource>();
+		sounds.SFX_ZOMDIE = Clip("SFX_ZOMDIE");
 		run.obstacles = Add<ObManager>();
 		run.obstacles.obset1 = new[] { Obstacle("set1a"), Obstacle("set1b") };
 		run.obstacles.obset2 = new[] { Obstacle("set2a"), Obstacle("set2b") };

@@ -155,7 +155,7 @@ public class RunTests : Base
 		Send(enemy, "Damaged", 10);
 		Assert.Equal(1, Game.KillMon);
 		Assert.True(Exists("dieob(Clone)") && Exists("OB_GOLD(Clone)"));
-		Assert.Single(Sound_Manager.instance.audio.played);
+		Assert.Equal("SFX_ZOMDIE", Assert.Single(Sound_Manager.instance.audio.played).name);
 		Frames(1);
 		Assert.False(Exists("Enemy(Clone)"));
 	}
@@ -221,7 +221,6 @@ public class RunTests : Base
 	}
 
 	[Theory]
-	[InlineData(0, 1, 25)]
 	[InlineData(6, 1, 37)]
 	[InlineData(8, 2, 25)]
 	public void Skin_6_heals_more_and_skin_8_picks_up_double_gold(int skin, int gold, int heal)

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -173,15 +174,21 @@ public class ScreenTests : Base
 		Assert.Equal("runmode", Application.loadedLevelName);
 	}
 
-	static Script_Skin Skins(int gold, int gems = 0)
+	// A shop screen on a seeded save with this much money.
+	static T Shop<T>(int gold, int gems, int length, Action<T> inspector) where T : Component, new()
 	{
 		Seed();
 		EncryptedPlayerPrefs.SetInt("gold", gold);
 		EncryptedPlayerPrefs.SetInt("gem", gems);
-		Script_Skin skins = Scene<Script_Skin>();
-		skins.maxskin = 10;
+		T shop = Scene<T>(length);
+		inspector(shop);
 		Frames(1);
-		return skins;
+		return shop;
+	}
+
+	static Script_Skin Skins(int gold, int gems = 0)
+	{
+		return Shop<Script_Skin>(gold, gems, 10, s => s.maxskin = 10);
 	}
 
 	[Fact]
@@ -261,13 +268,7 @@ public class ScreenTests : Base
 
 	static Script_Weapon Weapons(int gold, int gems = 0)
 	{
-		Seed();
-		EncryptedPlayerPrefs.SetInt("gold", gold);
-		EncryptedPlayerPrefs.SetInt("gem", gems);
-		Script_Weapon weapons = Scene<Script_Weapon>(7);
-		weapons.maxgun = 7;
-		Frames(1);
-		return weapons;
+		return Shop<Script_Weapon>(gold, gems, 7, w => w.maxgun = 7);
 	}
 
 	[Fact]
