@@ -29,6 +29,8 @@ for (int frame = 0; Game.game_state != 9; frame++)
 {
 	if (frame % 50 == 0)
 		run.player.gameObject.SendMessage(frame % 100 == 0 ? "Jump" : "Attack");
+	if (frame == 250)
+		Console.WriteLine("shot from x " + GameObject.Find("Bullet(Clone)").transform.position.x + ", player at x " + run.player.transform.position.x);
 	if (frame == 300)
 		Host.Contact(run.player.gameObject, (GameObject)UnityEngine.Object.Instantiate(gold));
 	if (frame == 400)

@@ -37,7 +37,7 @@ public static class Scenes
 		data.SKIN_LV = Enumerable.Repeat(1, 10).ToArray();
 		data.WEAPON_HAVE = new bool[7];
 		data.WEAPON_LV = Enumerable.Repeat(1, 7).ToArray();
-		data.STAGE_CLEAR = new bool[30];
+		data.STAGE_CLEAR = new bool[31];
 		data.SKIN_HAVE[0] = data.WEAPON_HAVE[0] = data.STAGE_CLEAR[0] = true;
 		return data;
 	}
@@ -103,6 +103,8 @@ public static class Scenes
 		player.camani = Add<Animator>("Camera");
 		player.redimg = new GameObject("redimg");
 		player.firepos = new GameObject("firepos");
+		player.firepos.transform.position = new Vector3(1, 1, 0);
+		player.firepos.transform.parent = body.transform;
 		player.gravity = 1;
 		player.jumppower = 0.3f;
 		player.playerob = Objects("part", 6);

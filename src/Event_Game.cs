@@ -23,8 +23,8 @@ public class Event_Game : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// These labels are filled only at game over, showing this run's gold.
-		if(Game.game_state==9){
+		// These labels are filled at game over and at a stage clear, showing this run's gold.
+		if(Game.game_state==9||Game.game_state==8){
 			Label_Gold.text="Event  +"+Game.gold;
 			if(state_game==1){
 				Label_Gold2.text="Event  +"+Game.gold;

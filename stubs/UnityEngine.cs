@@ -155,7 +155,7 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
-		public Vector3 position;
+		Vector3 place;
 		public Quaternion rotation = new Quaternion(0, 0, 0, 1);
 		internal List<Transform> children = new List<Transform>();
 		Transform parentTransform;
@@ -168,6 +168,18 @@ namespace UnityEngine
 				parentTransform?.children.Remove(this);
 				parentTransform = value;
 				value?.children.Add(this);
+			}
+		}
+
+		// Setting it moves the children by as much.
+		public Vector3 position
+		{
+			get { return place; }
+			set
+			{
+				foreach (Transform child in children)
+					child.position = child.position + (value - place);
+				place = value;
 			}
 		}
 

@@ -51,9 +51,12 @@ namespace UnityEngine
 			return new Quaternion(q.X, q.Y, q.Z, q.W);
 		}
 
+		// The plain formula v + 2w(q x v) + 2q x (q x v): the zero quaternion leaves v as it was.
 		public static Vector3 operator *(Quaternion rotation, Vector3 point)
 		{
-			return Vector3.From(Numerics.Vector3.Transform(point.N, rotation.N));
+			Numerics.Vector3 q = new Numerics.Vector3(rotation.x, rotation.y, rotation.z);
+			Numerics.Vector3 turn = 2 * Numerics.Vector3.Cross(q, point.N);
+			return Vector3.From(point.N + rotation.w * turn + Numerics.Vector3.Cross(q, turn));
 		}
 
 		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)

@@ -87,6 +87,7 @@ public class RunTests : Base
 		Assert.True(Exists("ef_gunfire0(Clone)"));
 		Assert.Single(run.player.audio.played, clip => clip.name == "gun0");
 		GameObject bullet = GameObject.Find("Bullet(Clone)");
+		Assert.Equal(run.player.transform.position.x + 1, bullet.transform.position.x, 3);
 		Frames(1);
 		Assert.False(run.player.playerani.bools["gun"]);
 		float x = bullet.transform.position.x;
@@ -126,14 +127,18 @@ public class RunTests : Base
 	}
 
 	[Fact]
-	public void ShotBullet_pushes_along_its_right_and_pierces_its_count()
+	public void ShotBullet_fired_with_the_players_reset_rotation_pushes_along_x_and_pierces_its_count()
 	{
-		Run();
-		ShotBullet shot = Spawn("Shot", "Untagged").AddComponent<ShotBullet>();
-		shot.gameObject.AddComponent<Rigidbody>();
-		shot.speed = 100;
-		shot.pass = 1;
-		shot.EF_BLOOD = Host.Prefab("blood");
+		Scenes.Run run = Run();
+		ShotBullet prefab = Scenes.Prefab("Shot").AddComponent<ShotBullet>();
+		prefab.gameObject.AddComponent<Rigidbody>();
+		prefab.speed = 100;
+		prefab.pass = 1;
+		prefab.EF_BLOOD = Host.Prefab("blood");
+		run.player.bullet[0] = prefab.gameObject;
+		Frames(25);
+		Send(run.player, "Attack");
+		ShotBullet shot = GameObject.Find("Shot(Clone)").GetComponent<ShotBullet>();
 		Enemy_Script enemy = Enemy(100);
 		Frames(1);
 		Assert.Equal(2, shot.rigidbody.velocity.x, 3);
@@ -258,10 +263,10 @@ public class RunTests : Base
 	}
 
 	[Fact]
-	public void Clearing_stage_3_opens_stage_4_and_pays_once()
+	public void Clearing_the_last_stage_opens_its_entry_and_pays_once()
 	{
 		PlayGameServices.signedIn = true;
-		Scenes.Run run = Run(1, 3);
+		Scenes.Run run = Run(1, 29);
 		Game.gold = 10;
 		Host.Contact(run.player.gameObject, Spawn("Clearbox", "Clearbox"));
 		Frames(100);
@@ -269,8 +274,8 @@ public class RunTests : Base
 		Assert.Equal(new[] { "clear" }, run.game.playerani.triggers);
 		Assert.Equal(10, Wallet("gold"));
 		Assert.Equal(10, PlayerPrefs.GetInt("Data_Maxgold"));
-		Assert.Equal(new[] { 0, 4 }, PlayerPrefsPro.GetBoolArray("STAGE_CLEAR").Select((open, i) => open ? i : -1).Where(i => i >= 0));
-		Assert.Equal(4, PlayGameServices.scores["LEADERBOARD_STAGE_ID"]);
+		Assert.Equal(new[] { 0, 30 }, PlayerPrefsPro.GetBoolArray("STAGE_CLEAR").Select((open, i) => open ? i : -1).Where(i => i >= 0));
+		Assert.Equal(30, PlayGameServices.scores["LEADERBOARD_STAGE_ID"]);
 	}
 
 	[Theory]
@@ -360,6 +365,8 @@ public class RunTests : Base
 		Assert.Equal(2.672876f, pinned.transform.position.y);
 		Assert.Equal(x + 7.15f, smooth.transform.position.x, 3);
 		Assert.Equal(-10, smooth.transform.position.z, 3);
-		Assert.True(smooth.transform.rotation.w != 1);
+		Frames(1);
+		Vector3 look = smooth.transform.rotation * new Vector3(0, 0, 1);
+		Assert.True(look.x < 0 && look.z > 0 && float.IsFinite(smooth.transform.rotation.w));
 	}
 }

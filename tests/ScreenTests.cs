@@ -35,7 +35,7 @@ public class ScreenTests : Base
 		Seed();
 		Assert.Equal(Enumerable.Range(0, 10).Select(i => i == 0), PlayerPrefsPro.GetBoolArray("skin_have"));
 		Assert.Equal(Enumerable.Range(0, 7).Select(i => i == 0), PlayerPrefsPro.GetBoolArray("weapon_have"));
-		Assert.Equal(Enumerable.Range(0, 30).Select(i => i == 0), PlayerPrefsPro.GetBoolArray("STAGE_CLEAR"));
+		Assert.Equal(Enumerable.Range(0, 31).Select(i => i == 0), PlayerPrefsPro.GetBoolArray("STAGE_CLEAR"));
 		Assert.Equal(Enumerable.Repeat(1, 10), PlayerPrefsPro.GetIntArray("skin_lv"));
 		Assert.Equal(Enumerable.Repeat(1, 7), PlayerPrefsPro.GetIntArray("weapon_lv"));
 		Assert.Equal(0, Wallet("gem") + Wallet("gold"));
@@ -451,7 +451,7 @@ public class ScreenTests : Base
 		Assert.Equal(value > 0, lobby.Event_Shop.activeSelf && lobby.Event_Game.activeSelf);
 		Assert.Equal(new[] { value == 1, value == 2 }, new[] { shop.Event_Gold.activeSelf, shop.Event_Gem.activeSelf });
 		Game.gold = 8;
-		Game.game_state = 9;
+		Game.game_state = 8;
 		Frames(1);
 		Assert.Equal(new[] { "Event  +8", "8" }, new[] { game.Label_Gold.text, game.Label_Gold_Clear.text });
 	}
