@@ -21,7 +21,7 @@ public class Bullet: MonoBehaviour {
 	/// pass is how many enemies one bullet may hit.
 	/// </summary>
 	void OnTriggerEnter(Collider other) {
-		if(other.tag=="Enemy"){
+		if(other.tag=="Enemy" && (pass>0 || guntype!=0 && guntype!=7)){
 			Instantiate(EF_BLOOD,transform.position,transform.rotation);
 			other.gameObject.SendMessage("Damaged",Game.damage);
 			pass--;

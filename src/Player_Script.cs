@@ -86,7 +86,6 @@ public class Player_Script : MonoBehaviour {
 	void getgold(int getgold)
 	{
 		Game.gold = Game.gold + getgold;
-		Game.hp = Game.hp + getgold;
 		
 		Instantiate(ef_gold , transform.position , transform.rotation);
 		audio.PlayOneShot(SFX_COIN);
@@ -165,7 +164,7 @@ public class Player_Script : MonoBehaviour {
 	{
 		Vector3 temp = new Vector3(transform.position.x , transform.position.y , 0);
 		transform.position = temp;
-		Quaternion temprot = new Quaternion(0,0,0,0);
+		Quaternion temprot = new Quaternion(0,0,0,1);
 		transform.rotation = temprot;
 	}
 	void Attack()

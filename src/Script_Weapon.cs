@@ -54,7 +54,7 @@ public class Script_Weapon : MonoBehaviour {
 		DAM.value=dam/60f;
 		RATE.value=0.1f/rate;		
 		PEN.value=pen/6f;
-		gunlv.text="(+3)";		
+		gunlv.text="(+"+PlayerPrefsPro.GetIntArray("weapon_lv")[gunnum]+")";		
 		label_price_upgrade.text=""+price_upgrade;
 		label_price_buy.text=""+price_buy;
 		label_plus.text="( +"+PlayerPrefsPro.GetIntArray("weapon_lv")[gunnum]+")";	

@@ -14,7 +14,7 @@ public class ShotBullet: MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider other) {
-		if(other.tag=="Enemy"){
+		if(other.tag=="Enemy" && pass>0){
 			Instantiate(EF_BLOOD,transform.position,transform.rotation);
 			other.gameObject.SendMessage("Damaged",Game.damage);
 			// pass is how many enemies it pierces before it is destroyed.

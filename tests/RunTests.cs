@@ -219,7 +219,7 @@ public class RunTests : Base
 		float hp = Game.hp;
 		Host.Contact(player, gem.gameObject);
 		Assert.Equal(6, Game.gold);
-		Assert.Equal(hp + 5, Game.hp);
+		Assert.Equal(hp, Game.hp);
 		Frames(1);
 		Assert.False(Exists("Coin(Clone)") || Exists("Medkit(Clone)") || Exists("Gem(Clone)"));
 		Assert.Equal(new[] { "coin", "heart", "coin" }, run.player.audio.played.Select(c => c.name));
