@@ -12,7 +12,6 @@ public class Ability_Script : MonoBehaviour {
 		SetAbility();
 	}
 	void SetAbility(){
-		int play_hp=PlayerPrefs.GetInt("HP");
 		// Bar widths scale with stored HP, so HP 100 gives widths 250 and 240.
 		HPBAR1.SetDimensions((int)(PlayerPrefs.GetInt("HP")*2.5f),52);
 		HPBAR2.SetDimensions((int)(PlayerPrefs.GetInt("HP")*2.4f),40);

@@ -120,7 +120,7 @@ public class Game : MonoBehaviour {
 				if(PlayGameServices.isSignedIn())
 				{
 					// Submits the cleared stage as a 1-based number.
-					PlayGameServices.submitScore("LEADERBOARD_STAGE_ID",(long)(PlayerPrefs.GetInt("Stage")+1));
+					PlayGameServices.submitScore("LEADERBOARD_STAGE_ID",PlayerPrefs.GetInt("Stage")+1);
 				}
 				gameoverbool=true;
 			}
@@ -141,7 +141,7 @@ public class Game : MonoBehaviour {
 				// 점수 리더보드에 업로드
 				if(PlayGameServices.isSignedIn()&&PlayerPrefs.GetInt("Mode")==0)
 				{
-					PlayGameServices.submitScore("LEADERBOARD_SCORE_ID",(long)score);
+					PlayGameServices.submitScore("LEADERBOARD_SCORE_ID",score);
 				}
 				EncryptedPlayerPrefs.SetInt("gold",EncryptedPlayerPrefs.GetInt("gold")+gold);
 				if(PlayerPrefs.GetInt("event")==1){

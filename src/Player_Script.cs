@@ -162,10 +162,8 @@ public class Player_Script : MonoBehaviour {
 	}
 	void SetPosRot()
 	{
-		Vector3 temp = new Vector3(transform.position.x , transform.position.y , 0);
-		transform.position = temp;
-		Quaternion temprot = new Quaternion(0,0,0,1);
-		transform.rotation = temprot;
+		transform.position = new Vector3(transform.position.x , transform.position.y , 0);
+		transform.rotation = new Quaternion(0,0,0,1);
 	}
 	void Attack()
 	{
