@@ -6,7 +6,7 @@ public class CamFollow : MonoBehaviour {
 	private Vector3 pos;
 	// Use this for initialization
 	void Start () {
-		pos=new Vector3(0,0,0);
+		pos=Vector3.zero;
 	}
 	
 	// Update is called once per frame

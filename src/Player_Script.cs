@@ -163,7 +163,7 @@ public class Player_Script : MonoBehaviour {
 	void SetPosRot()
 	{
 		transform.position = new Vector3(transform.position.x , transform.position.y , 0);
-		transform.rotation = new Quaternion(0,0,0,1);
+		transform.rotation = Quaternion.identity;
 	}
 	void Attack()
 	{

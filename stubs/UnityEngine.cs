@@ -156,7 +156,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		Vector3 place;
-		public Quaternion rotation = new Quaternion(0, 0, 0, 1);
+		public Quaternion rotation = Quaternion.identity;
 		internal List<Transform> children = new List<Transform>();
 		Transform parentTransform;
 
