@@ -15,9 +15,9 @@ public class Buyob : MonoBehaviour {
 	void Update () {
 	
 	}
-	void plusgem(int i){
-		EncryptedPlayerPrefs.SetInt("gem",EncryptedPlayerPrefs.GetInt("gem")+i);
+	void plusgem(int gems){
+		EncryptedPlayerPrefs.SetInt("gem",EncryptedPlayerPrefs.GetInt("gem")+gems);
 		if(PlayerPrefs.GetInt("event_buy")==2)			
-			EncryptedPlayerPrefs.SetInt("gem",EncryptedPlayerPrefs.GetInt("gem")+i);
+			EncryptedPlayerPrefs.SetInt("gem",EncryptedPlayerPrefs.GetInt("gem")+gems);
 	}
 }

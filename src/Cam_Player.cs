@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class Cam_Player : MonoBehaviour {
 	public Transform playerob;
-	float cha;
+	float height_gap;
 	Vector3 thisvec3;
 	// Use this for initialization
 	void Start () {
-	cha=playerob.position.y-transform.position.y;
+	height_gap=playerob.position.y-transform.position.y;
 	}
 	
 	// Update is called once per frame

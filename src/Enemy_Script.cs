@@ -14,8 +14,8 @@ public class Enemy_Script : MonoBehaviour {
 	void Update () {
 
 	}
-	void Damaged(int i){
-		hp-=i;
+	void Damaged(int damage){
+		hp-=damage;
 		// The die flag blocks a second death if Damaged arrives again before Destroy takes effect.
 		if(hp<=0&&!die){
 			Instantiate(dieob,transform.position,transform.rotation);

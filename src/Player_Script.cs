@@ -83,9 +83,9 @@ public class Player_Script : MonoBehaviour {
 		Invincibility = false;
 	}
 
-	void getgold(int getgold)
+	void getgold(int amount)
 	{
-		Game.gold = Game.gold + getgold;
+		Game.gold = Game.gold + amount;
 		
 		Instantiate(ef_gold , transform.position , transform.rotation);
 		audio.PlayOneShot(SFX_COIN);

@@ -297,9 +297,9 @@ public class Script_Skin : MonoBehaviour {
 			{
 				// The whole array is read, one flag is changed, and the array is written back.
 				// Ownership is saved before the currency is deducted.
-				bool[] temp = PlayerPrefsPro.GetBoolArray("skin_have");
-				temp[state] = true;
-				PlayerPrefsPro.SetBoolArray("skin_have" , temp);
+				bool[] have = PlayerPrefsPro.GetBoolArray("skin_have");
+				have[state] = true;
+				PlayerPrefsPro.SetBoolArray("skin_have" , have);
 				EncryptedPlayerPrefs.SetInt("gem" , EncryptedPlayerPrefs.GetInt("gem") - price_buy);
 				//sound
 				audio.PlayOneShot(Click_buy);
@@ -314,9 +314,9 @@ public class Script_Skin : MonoBehaviour {
 		{
 			if(EncryptedPlayerPrefs.GetInt("gold") >= price_buy)
 			{
-			bool[] temp = PlayerPrefsPro.GetBoolArray("skin_have");
-			temp[state] = true;
-			PlayerPrefsPro.SetBoolArray("skin_have" , temp);
+			bool[] have = PlayerPrefsPro.GetBoolArray("skin_have");
+			have[state] = true;
+			PlayerPrefsPro.SetBoolArray("skin_have" , have);
 			EncryptedPlayerPrefs.SetInt("gold" , EncryptedPlayerPrefs.GetInt("gold") - price_buy);
 			//sound
 				audio.PlayOneShot(Click_buy);
@@ -334,9 +334,9 @@ public class Script_Skin : MonoBehaviour {
 		// the button in CheckSkin.
 		if(EncryptedPlayerPrefs.GetInt("gold") >= price_upgrade)
 		{
-			int[] temp = PlayerPrefsPro.GetIntArray("skin_lv");
-			temp[state] = temp[state] + 1;
-			PlayerPrefsPro.SetIntArray("skin_lv" , temp);
+			int[] lv = PlayerPrefsPro.GetIntArray("skin_lv");
+			lv[state] = lv[state] + 1;
+			PlayerPrefsPro.SetIntArray("skin_lv" , lv);
 			EncryptedPlayerPrefs.SetInt("gold" , EncryptedPlayerPrefs.GetInt("gold") - price_upgrade);
 			//sound
 			audio.PlayOneShot(Click_buy);

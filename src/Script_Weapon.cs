@@ -178,18 +178,18 @@ public class Script_Weapon : MonoBehaviour {
 	void tobuy(){
 		if(gunnum==6){
 			if(EncryptedPlayerPrefs.GetInt("gem")>=price_buy){				
-				bool[]  a=PlayerPrefsPro.GetBoolArray("weapon_have");
-				a[gunnum]=true;
-				PlayerPrefsPro.SetBoolArray("weapon_have",a);
+				bool[]  have=PlayerPrefsPro.GetBoolArray("weapon_have");
+				have[gunnum]=true;
+				PlayerPrefsPro.SetBoolArray("weapon_have",have);
 				audio.PlayOneShot(click_buy);
 				EncryptedPlayerPrefs.SetInt("gem",EncryptedPlayerPrefs.GetInt("gem")-price_buy);
 			}
 			else {audio.PlayOneShot(click_error);}
 		}else if(EncryptedPlayerPrefs.GetInt("gold")>=price_buy){	
 			audio.PlayOneShot(click_buy);
-			bool[]  a=PlayerPrefsPro.GetBoolArray("weapon_have");
-			a[gunnum]=true;
-			PlayerPrefsPro.SetBoolArray("weapon_have",a);
+			bool[]  have=PlayerPrefsPro.GetBoolArray("weapon_have");
+			have[gunnum]=true;
+			PlayerPrefsPro.SetBoolArray("weapon_have",have);
 
 			EncryptedPlayerPrefs.SetInt("gold",EncryptedPlayerPrefs.GetInt("gold")-price_buy);
 		}
@@ -197,9 +197,9 @@ public class Script_Weapon : MonoBehaviour {
 	}	
 	void toupgrade(){
 		if(EncryptedPlayerPrefs.GetInt("gold")>=price_upgrade){			
-				int[]  a=PlayerPrefsPro.GetIntArray("weapon_lv");
-			a[gunnum]++;
-				PlayerPrefsPro.SetIntArray("weapon_lv",a);
+				int[]  lv=PlayerPrefsPro.GetIntArray("weapon_lv");
+			lv[gunnum]++;
+				PlayerPrefsPro.SetIntArray("weapon_lv",lv);
 				audio.PlayOneShot(click_buy);
 		EncryptedPlayerPrefs.SetInt("gold",EncryptedPlayerPrefs.GetInt("gold")-price_upgrade);
 		}
