@@ -15,9 +15,9 @@ public class Buyob : MonoBehaviour {
 	void Update () {
 	
 	}
-	void plusgem(int gems){
-		EncryptedPlayerPrefs.SetInt("gem",EncryptedPlayerPrefs.GetInt("gem")+gems);
+	void plusgem(int i){
+		EncryptedPlayerPrefs.SetInt("gem",EncryptedPlayerPrefs.GetInt("gem")+i);
 		if(PlayerPrefs.GetInt("event_buy")==2)			
-			EncryptedPlayerPrefs.SetInt("gem",EncryptedPlayerPrefs.GetInt("gem")+gems);
+			EncryptedPlayerPrefs.SetInt("gem",EncryptedPlayerPrefs.GetInt("gem")+i);
 	}
 }
